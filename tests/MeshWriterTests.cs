@@ -1,5 +1,6 @@
 using System.IO;
 using System.Text;
+using Autodesk.Revit.DB;
 using RALMETIA.WebViewer.Model.InstanceGeometry;
 using RALMETIA.WebViewer.Model.Writer;
 using Xunit;
@@ -15,7 +16,7 @@ namespace RALMETIA.WebViewer.Model.Tests
             float vertexPrecision, float normalPrecision)
         {
             TriangleMesh mesh = new TriangleMesh(7);
-            mesh.AppendMesh(Polymeshes.Square());
+            mesh.AppendMesh(Polymeshes.Square(DistributionOfNormals.OnePerFace, new XYZ(0, 0, 2)));
             MemoryStream stream = new MemoryStream();
 
             new MeshWriterFactory(encoderLevel, 5).CreateWriter(stream).Write("wall", mesh);

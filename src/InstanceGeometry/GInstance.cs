@@ -161,8 +161,7 @@ namespace RALMETIA.WebViewer.Model.InstanceGeometry
         }
 
         /// <summary>
-        /// The totals add each sub-instance's own counts twice: once directly, and once inside the
-        /// recursive result. For example, one child with 3 vertices gives this.VertexCount+3+3.
+        /// The totals are this instance's counts plus each sub-instance's recursive total.
         /// </summary>
         public static void GetMeshInformation(GInstance instance, out int verticeCount, out int triangleCount)
         {
@@ -172,8 +171,8 @@ namespace RALMETIA.WebViewer.Model.InstanceGeometry
             {
                 int iVertexCount, iTriangleCount;
                 GetMeshInformation(subInstance, out iVertexCount, out iTriangleCount);
-                count += subInstance.VertexCount + iVertexCount;
-                tcount += subInstance.FacetCount + iTriangleCount;
+                count += iVertexCount;
+                tcount += iTriangleCount;
             }
             verticeCount = count;
             triangleCount = tcount;

@@ -84,10 +84,8 @@ namespace RALMETIA.WebViewer.Model.InstanceGeometry
                                 if (!content.ContainsKey(prefix))
                                     content[prefix]= func(assetPropertyString.Value);
                             }
-                            else if (assetName.LastIndexOf("_generic_bump_map") > 0 || assetName.LastIndexOf("_pattern_map") > 0)
+                            else if (assetName.LastIndexOf("_generic_bump_map") > 0)
                             {
-                                // Names that contain "_pattern_map" land here, so the branch below
-                                // is never reached for them.
                                 content["uri_bumpMap"] = func(assetPropertyString.Value);
                             }
                             else if (assetName.LastIndexOf("_pattern_map") > 0)
