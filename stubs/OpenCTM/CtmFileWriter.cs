@@ -21,7 +21,7 @@ namespace OpenCTM
     /// </summary>
     public class CtmFileWriter
     {
-        public const int FORMAT_VERSION = 1;
+        private const int m_formatVersion = 1;
 
         private Stream m_stream;
         private MeshEncoder m_encoder;
@@ -43,7 +43,7 @@ namespace OpenCTM
             using (BinaryWriter writer = new BinaryWriter(m_stream, Encoding.UTF8, true))
             {
                 writer.Write(Encoding.ASCII.GetBytes("OCTM"));
-                writer.Write(FORMAT_VERSION);
+                writer.Write(m_formatVersion);
                 WriteString(writer, m_encoder.method);
                 writer.Write(mesh.vertices.Length / 3);
                 writer.Write(mesh.indices.Length / 3);

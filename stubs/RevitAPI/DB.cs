@@ -37,7 +37,7 @@ namespace Autodesk.Revit.DB
             return new XYZ(X / length, Y / length, Z / length);
         }
 
-        internal double GetLength()
+        private double GetLength()
         {
             return System.Math.Sqrt(X * X + Y * Y + Z * Z);
         }
