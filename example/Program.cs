@@ -49,8 +49,9 @@ namespace RALMETIA.WebViewer.Model.Example
             // Name the category's geometry file, and write each material's mesh into it.
             SceneData scene = new SceneData(root);
             string fileName = scene.GetGeometryFileName("Generic Models") + ".ctm";
+            string path = Path.Combine(outputFolder, fileName);
             MeshWriterFactory factory = new MeshWriterFactory(2, 5);
-            using (FileStream stream = File.Create(Path.Combine(outputFolder, fileName)))
+            using (FileStream stream = File.Create(path))
             {
                 IMeshWriter writer = factory.CreateWriter(stream);
                 foreach (KeyValuePair<int, TriangleMesh> material in element.Geometry)
@@ -64,7 +65,7 @@ namespace RALMETIA.WebViewer.Model.Example
                         meshName, material.Key, material.Value.faceCount, geometry.TI);
                 }
             }
-            Console.WriteLine("{0}: {1} bytes", fileName, new FileInfo(Path.Combine(outputFolder, fileName)).Length);
+            Console.WriteLine("{0}: {1} bytes", fileName, new FileInfo(path).Length);
             return 0;
         }
 
