@@ -11,8 +11,10 @@ namespace RALMETIA.WebViewer.Model.Tests
     {
         public InstanceTreeTests()
         {
-            // TI formats numbers in the current culture.
-            CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+            // TI must not follow a locale whose decimal separator is a comma.
+            CultureInfo comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+            comma.NumberFormat.NumberDecimalSeparator = ",";
+            CultureInfo.CurrentCulture = comma;
         }
 
         [Fact]
@@ -37,9 +39,9 @@ namespace RALMETIA.WebViewer.Model.Tests
             InstanceTreeNode root = InstanceTreeNode.CreateRoot();
 
             Assert.Equal("IT", root.CreateInnerNode().TI);
-            Assert.Equal("TT, 1, 2, 3", root.CreateInnerNode(Translation(1, 2, 3)).TI);
+            Assert.Equal("TT, 1.5, 2, 3", root.CreateInnerNode(Translation(1.5, 2, 3)).TI);
             Assert.Equal("RT, 0, 1, 0, -1, 0, 0, 0, 0, 1", root.CreateInnerNode(RotationAboutZ(0, 0, 0)).TI);
-            Assert.Equal("ROT, 0, 1, 0, -1, 0, 0, 0, 0, 1, 4, 5, 6", root.CreateInnerNode(RotationAboutZ(4, 5, 6)).TI);
+            Assert.Equal("ROT, 0, 1, 0, -1, 0, 0, 0, 0, 1, 4.5, 5, 6", root.CreateInnerNode(RotationAboutZ(4.5, 5, 6)).TI);
         }
 
         [Fact]

@@ -63,6 +63,7 @@ namespace RALMETIA.WebViewer.Model.Tests
             Assert.Equal("Oak/bump", AssetStack.GetCurentHierarchy());
 
             Assert.Equal("Oak/bump", AssetStack.PopHierarchy());
+            Assert.Equal("Oak", AssetStack.GetCurentHierarchy());
             Assert.Equal("Oak", AssetStack.PopHierarchy());
             Assert.Equal(String.Empty, AssetStack.PopHierarchy());
             Assert.Equal(String.Empty, AssetStack.GetCurentHierarchy());

@@ -23,15 +23,16 @@ namespace RALMETIA.WebViewer.Model.InstanceGeometry
         { return m_currentHierarchy; }
 
         /// <summary>
-        /// Popping an empty stack yields an empty string instead of throwing.
+        /// Returns the popped entry, and the enclosing level becomes current. Popping an empty stack
+        /// yields an empty string instead of throwing.
         /// </summary>
         public static string PopHierarchy()
         {
-            if (m_hierarchy.Count <= 0)
-                m_currentHierarchy = String.Empty;
-            else
-                m_currentHierarchy = m_hierarchy.Pop();
-            return m_currentHierarchy;
+            string _popped = String.Empty;
+            if (m_hierarchy.Count > 0)
+                _popped = m_hierarchy.Pop();
+            m_currentHierarchy = m_hierarchy.Count > 0 ? m_hierarchy.Peek() : String.Empty;
+            return _popped;
         }
 
         public static void PushHierarchy(string s)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using Autodesk.Revit.DB;
 
@@ -126,9 +127,9 @@ namespace RALMETIA.WebViewer.Model.InstanceTree
                 return "IT";
 
             if (t.IsTranslation) {
-                // String.Format uses the current culture, so the decimal separator, and with it
-                // the comma-separated layout, depends on the machine's locale.
-                string _s = String.Format("TT, "
+                // The invariant culture keeps '.' as the decimal separator on every machine, so
+                // the comma-separated layout holds.
+                string _s = String.Format(CultureInfo.InvariantCulture, "TT, "
                     + "{0}, {1}, {2}",
                     t.Origin.X, t.Origin.Y, t.Origin.Z);
 
@@ -136,7 +137,7 @@ namespace RALMETIA.WebViewer.Model.InstanceTree
             }
 
             // this is a rotational or general transform
-            string _m = String.Format(""
+            string _m = String.Format(CultureInfo.InvariantCulture, ""
                 + "{0}, {1}, {2}, "
                 + "{3}, {4}, {5}, " 
                 + "{6}, {7}, {8}",
@@ -147,7 +148,7 @@ namespace RALMETIA.WebViewer.Model.InstanceTree
             if (t.Origin.IsZeroLength()) {              
                 return String.Format("RT, {0}", _m);
             } else {
-                string _o = String.Format("{0}, {1}, {2}",
+                string _o = String.Format(CultureInfo.InvariantCulture, "{0}, {1}, {2}",
                     t.Origin.X, t.Origin.Y, t.Origin.Z);
                 return String.Format("ROT, {0}, {1}", _m, _o);
             }
