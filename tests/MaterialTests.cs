@@ -50,11 +50,11 @@ namespace RALMETIA.WebViewer.Model.Tests
         [Fact]
         public void ReadAssetFillsTheDiffuseBumpAndPatternLinks()
         {
-            Asset appearance = new Asset("Oak", AssetType.Appearance,
+            Asset appearance = new Asset("Oak",
                 Connected(new AssetPropertyDoubleArray4d("generic_diffuse", new DoubleArray()),
                     Bitmap("UnifiedBitmapSchema", "oak.png")),
                 new AssetPropertyList("generic_tint", new AssetPropertyInteger("tint", 1)),
-                new Asset("bumps", AssetType.Appearance,
+                new Asset("bumps",
                     Connected(new AssetPropertyBoolean("generic_bump_map", true), Bitmap("Oak_generic_bump_map", "bump.png"))),
                 Connected(new AssetPropertyString("surface_pattern", ""), Bitmap("Oak_pattern_map", "tiles.png")),
                 Connected(new AssetPropertyDoubleArray4d("generic_color", new DoubleArray()), Bitmap("Oak_color", "second.png")));
@@ -76,7 +76,7 @@ namespace RALMETIA.WebViewer.Model.Tests
 
         private static Asset Bitmap(string assetName, string path)
         {
-            return new Asset(assetName, AssetType.Appearance, new AssetPropertyString("unifiedbitmap_Bitmap", path));
+            return new Asset(assetName, new AssetPropertyString("unifiedbitmap_Bitmap", path));
         }
     }
 }

@@ -15,7 +15,6 @@ namespace RALMETIA.WebViewer.Model.InstanceGeometry
         /// </summary>
         public static void ReadAsset(Asset asset, IDictionary <string, object> content, Func<string,  string> func)
         {
-            AssetType assetType = asset.AssetType;
             for (int i = 0; i < asset.Size; i++)
             {
                 AssetProperty assetProperty = asset[i];
@@ -40,26 +39,25 @@ namespace RALMETIA.WebViewer.Model.InstanceGeometry
                 case AssetPropertyType.APT_DoubleArray4d:
                     {
                         AssetPropertyDoubleArray4d assetPropertyDoubleArray4d = prop as AssetPropertyDoubleArray4d;
-                        DoubleArray value2 = assetPropertyDoubleArray4d.Value;
+                        DoubleArray value = assetPropertyDoubleArray4d.Value;
                         break;
                     }
                 case AssetPropertyType.APT_List:
                     {
                         AssetPropertyList assetPropertyList = prop as AssetPropertyList;
-                        IList<AssetProperty> value3 = assetPropertyList.GetValue();
-                        if (value3.Count == 0)
+                        IList<AssetProperty> items = assetPropertyList.GetValue();
+                        if (items.Count == 0)
                         {
                             break;
                         }
-                        AssetPropertyType type;
-                        switch (type = value3[0].Type)
+                        switch (items[0].Type)
                         {
                             case AssetPropertyType.APT_Integer:
                                 {
-                                    foreach (AssetProperty item in value3)
+                                    foreach (AssetProperty item in items)
                                     {
                                         AssetPropertyInteger assetPropertyInteger = item as AssetPropertyInteger;
-                                        int value4 = assetPropertyInteger.Value;
+                                        int value = assetPropertyInteger.Value;
                                     }
                                     break;
                                 }
@@ -97,8 +95,8 @@ namespace RALMETIA.WebViewer.Model.InstanceGeometry
                     }
                 case AssetPropertyType.APT_Asset:
                     {
-                        Asset value5 = prop as Asset;
-                        ReadAsset(value5, content, func);
+                        Asset subAsset = prop as Asset;
+                        ReadAsset(subAsset, content, func);
                         break;
                     }
             }
@@ -106,9 +104,9 @@ namespace RALMETIA.WebViewer.Model.InstanceGeometry
             // parent asset's name.
             if (prop.NumberOfConnectedProperties != 0)
             {
-                foreach (AssetProperty item2 in prop.GetAllConnectedProperties())
+                foreach (AssetProperty connectedProperty in prop.GetAllConnectedProperties())
                 {
-                    ReadAssetProperty(assetName, item2, content, func);
+                    ReadAssetProperty(assetName, connectedProperty, content, func);
                 }
             }
         }

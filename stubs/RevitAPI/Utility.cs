@@ -7,14 +7,6 @@ using Autodesk.Revit.DB;
 namespace Autodesk.Revit.Utility
 {
     /// <summary>
-    /// The kind of an asset.
-    /// </summary>
-    public enum AssetType
-    {
-        Appearance,
-    }
-
-    /// <summary>
     /// The kind of value an asset property holds.
     /// </summary>
     public enum AssetPropertyType
@@ -67,14 +59,12 @@ namespace Autodesk.Revit.Utility
     {
         private IList<AssetProperty> m_properties;
 
-        public Asset(string name, AssetType assetType, params AssetProperty[] properties)
+        public Asset(string name, params AssetProperty[] properties)
             : base(name, AssetPropertyType.APT_Asset)
         {
-            AssetType = assetType;
             m_properties = properties;
         }
 
-        public AssetType AssetType { get; private set; }
         public int Size { get { return m_properties.Count; } }
         public AssetProperty this[int index] { get { return m_properties[index]; } }
     }
