@@ -22,19 +22,19 @@ namespace RALMETIA.WebViewer.Model.BIMDatabase
             try
             {
                 // Use reflection, to avoid direct Revit references.
-                var prop0 = source.GetType().GetProperty("X");
-                var prop1 = source.GetType().GetProperty("Y");
-                var prop2 = source.GetType().GetProperty("Z");
+                var propX = source.GetType().GetProperty("X");
+                var propY = source.GetType().GetProperty("Y");
+                var propZ = source.GetType().GetProperty("Z");
                 // A property that exists but is not double rejects the source, and no fields are
                 // written.
-                if (prop0.PropertyType != typeof(double)) return false;
-                if (prop1.PropertyType != typeof(double)) return false;
-                if (prop2.PropertyType != typeof(double)) return false;
+                if (propX.PropertyType != typeof(double)) return false;
+                if (propY.PropertyType != typeof(double)) return false;
+                if (propZ.PropertyType != typeof(double)) return false;
                 // The fields are assigned one at a time. If a later read throws, the earlier ones
                 // keep their new values even though false is returned.
-                this.X = (double)prop0.GetValue(source);
-                this.Y = (double)prop1.GetValue(source);
-                this.Z = (double)prop2.GetValue(source);
+                this.X = (double)propX.GetValue(source);
+                this.Y = (double)propY.GetValue(source);
+                this.Z = (double)propZ.GetValue(source);
             }
             catch (Exception)
             {
