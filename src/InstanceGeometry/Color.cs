@@ -21,11 +21,11 @@ namespace RALMETIA.WebViewer.Model.InstanceGeometry
         /// </summary>
         bool isEqual(Color color)
         {
-            if (Math.Abs(r - color.r) >= RALMETIA.WebViewer.Model.InstanceGeometry.RMath.EPSILON)
+            if (Math.Abs(r - color.r) >= RMath.EPSILON)
                 return false;
-            if (Math.Abs(g - color.g) >= RALMETIA.WebViewer.Model.InstanceGeometry.RMath.EPSILON)
+            if (Math.Abs(g - color.g) >= RMath.EPSILON)
                 return false;
-            if (Math.Abs(b - color.b) >= RALMETIA.WebViewer.Model.InstanceGeometry.RMath.EPSILON)
+            if (Math.Abs(b - color.b) >= RMath.EPSILON)
                 return false;
 
             return true;
