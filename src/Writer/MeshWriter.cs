@@ -11,9 +11,9 @@ namespace RALMETIA.WebViewer.Model.Writer
    internal class MeshWriter:IMeshWriter
     {
         private CtmFileWriter _writer;
-        public MeshWriter(Stream stream, MeshEncoder MeshEncoder, int CompressionLevel)
+        public MeshWriter(Stream stream, MeshEncoder meshEncoder, int compressionLevel)
         {
-            _writer = new CtmFileWriter(stream, MeshEncoder, CompressionLevel);
+            _writer = new CtmFileWriter(stream, meshEncoder, compressionLevel);
         }
 
         public void Write(string meshName, TriangleMesh mesh)

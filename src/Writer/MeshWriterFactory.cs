@@ -8,8 +8,8 @@ namespace RALMETIA.WebViewer.Model.Writer
 {
     public class MeshWriterFactory
     {
-        private readonly MeshEncoder MeshEncoder;
-        private readonly int CompressionLevel;
+        private readonly MeshEncoder m_meshEncoder;
+        private readonly int m_compressionLevel;
 
         /// <summary>
         /// An encoder level of 2 selects the MG2 encoder; any other value, including 0 or 3, falls
@@ -18,21 +18,21 @@ namespace RALMETIA.WebViewer.Model.Writer
         public MeshWriterFactory(int ctmEncoderLevel, int compressionLevel)
         {
           
-            CompressionLevel = compressionLevel;
+            m_compressionLevel = compressionLevel;
 
             // MG2 quantizes the data, with a vertex precision of 1/1024 and a normal precision of
             // 1/256.
             if (ctmEncoderLevel == 2)
-                MeshEncoder = new MG2Encoder(1.0f / 1024.0f, 1.0f / 256.0f);
+                m_meshEncoder = new MG2Encoder(1.0f / 1024.0f, 1.0f / 256.0f);
             else
-                MeshEncoder = new MG1Encoder();
+                m_meshEncoder = new MG1Encoder();
         }
 
       
 
         public IMeshWriter CreateWriter(Stream stream)
         {
-            return new MeshWriter(stream, MeshEncoder, CompressionLevel);
+            return new MeshWriter(stream, m_meshEncoder, m_compressionLevel);
         }
 
     }
