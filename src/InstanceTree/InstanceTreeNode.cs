@@ -129,11 +129,9 @@ namespace RALMETIA.WebViewer.Model.InstanceTree
             if (t.IsTranslation) {
                 // The invariant culture keeps '.' as the decimal separator on every machine, so
                 // the comma-separated layout holds.
-                string _s = String.Format(CultureInfo.InvariantCulture, "TT, "
+                return String.Format(CultureInfo.InvariantCulture, "TT, "
                     + "{0}, {1}, {2}",
                     t.Origin.X, t.Origin.Y, t.Origin.Z);
-
-                return _s;
             }
 
             // this is a rotational or general transform
